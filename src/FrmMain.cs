@@ -834,7 +834,6 @@ namespace CardSoft
 		private void MnuStop_Click(object sender, System.EventArgs e)
 		{
 			Close(); 
-			Dispose(); 
 		}
 
 		private void MnuSaveAs_Click(object sender, System.EventArgs e)
