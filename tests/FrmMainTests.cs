@@ -15,7 +15,7 @@ namespace CardSoft.Tests
 			return (string) Ui.Get<ListBox>(main, "LstCards").Items[i];
 		}
 
-		static FrmMain WithCards(int system, params uint[] ids)
+		internal static FrmMain WithCards(int system, params uint[] ids)
 		{
 			FrmMain	main = Ui.Start(system, "English");
 			foreach (uint id in ids) { Ui.Click(main, "CmdAdd_Click", "" + id); }

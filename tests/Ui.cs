@@ -40,12 +40,19 @@ namespace CardSoft.Tests
 		{
 			List<string>	shown = new List<string>();
 			Timer			timer = new Timer();
+			bool			posted = false;
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
 				Form	top = null;
 				foreach (Form f in new ArrayList(Application.OpenForms)) { if (f.Modal && f.Visible) { top = f; } }
-				if (top!=null) { Answer(top, shown.Count<answers.Length ? answers[shown.Count] : DialogResult.Cancel, shown); }
+				if (top==null || posted) { return; }
+				object	answer = shown.Count<answers.Length ? answers[shown.Count] : DialogResult.Cancel;
+				FieldInfo	text = top.GetType().GetField("msgbox_text", All);
+				shown.Add(text!=null ? (string) text.GetValue(top) : top.Text);
+				// answered from the message loop, not from the tick: a timer does not tick again inside its own tick
+				posted = true;
+				top.BeginInvoke((MethodInvoker) delegate { posted = false; Answer(top, answer); });
 			};
 			timer.Start();
 			try { form.GetType().GetMethod(handler, All).Invoke(form, new object[] { null, EventArgs.Empty }); }
@@ -53,10 +60,8 @@ namespace CardSoft.Tests
 			return shown;
 		}
 
-		static void Answer(Form f, object answer, List<string> shown)
+		static void Answer(Form f, object answer)
 		{
-			FieldInfo	text = f.GetType().GetField("msgbox_text", All);
-			shown.Add(text!=null ? (string) text.GetValue(f) : f.Text);
 			if (answer is DialogResult) { f.DialogResult = (DialogResult) answer; return; }
 			if (answer is Action<Form>) { ((Action<Form>) answer)(f); return; }
 			foreach (Control c in f.Controls)
