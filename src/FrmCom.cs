@@ -238,6 +238,7 @@ namespace CardSoft
 			}
 			Cards.Sort();
 			Main.Cards = Cards;
+			Main.FileSaved = false;
 		}
 
 		private byte[] Read(SerialPort Port, int Count)

@@ -20,7 +20,7 @@ namespace CardSoft
 		public CardSoft.ClsCards Cards;
 		public Cyladex.ClsGlb Glb=new Cyladex.ClsGlb();
 		private string FileName="Cards.crt";
-		private bool FileSaved=true;						    
+		public bool FileSaved=true;						    
 		private string Language;
 		private bool Busy = false;
 		public System.Resources.ResourceManager	RmTxt = new System.Resources.ResourceManager("CardSoft.Resources.CardSoftRes", System.Reflection.Assembly.GetExecutingAssembly());
@@ -89,7 +89,7 @@ namespace CardSoft
 				if (Language == "Nederlands")      { System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("nl"); }
 				else if (Language == "English")    { System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en"); }
 				SoftWareKey = Key.CreateSubKey("PROSOFT");
-				BaudrateLoc = Convert.ToInt16(SoftWareKey.GetValue("Baudrate", 19200));
+				BaudrateLoc = Convert.ToInt32(SoftWareKey.GetValue("Baudrate", 19200));
 				ComportLoc  = Convert.ToInt16(SoftWareKey.GetValue("Comport" , 1)    );
 				SoftWareKey = Key.CreateSubKey("CARDSOFT");
 				SystemLoc   = Convert.ToInt16(SoftWareKey.GetValue("System"  , 6)    );
@@ -582,15 +582,24 @@ namespace CardSoft
 			}
 			DrawScreen();
 			LstCards_SelectedIndexChanged(null,null);
-			RegistryKey	Key;
-			RegistryKey	SoftWareKey = Registry.LocalMachine.OpenSubKey("Software", true);
+			// a user without the rights to write the settings was told so at the start
+			try
+			{
+				RegistryKey	Key;
+				RegistryKey	SoftWareKey = Registry.LocalMachine.OpenSubKey("Software", true);
 
-			Key = SoftWareKey.CreateSubKey("CYLADEX");
-			SoftWareKey = Key.CreateSubKey("PROSOFT");
-			SoftWareKey.SetValue("Baudrate", Glb.Baudrate);
-			SoftWareKey.SetValue("Comport" , Glb.ComPort);
-			SoftWareKey = Key.CreateSubKey("CARDSOFT");
-			SoftWareKey.SetValue("System"  , Glb.System );
+				Key = SoftWareKey.CreateSubKey("CYLADEX");
+				SoftWareKey.Close();
+				SoftWareKey = Key.CreateSubKey("PROSOFT");
+				SoftWareKey.SetValue("Baudrate", Glb.Baudrate);
+				SoftWareKey.SetValue("Comport" , Glb.ComPort);
+				SoftWareKey.Close();
+				SoftWareKey = Key.CreateSubKey("CARDSOFT");
+				SoftWareKey.SetValue("System"  , Glb.System );
+				SoftWareKey.Close();
+				Key.Close();
+			}
+			catch (Exception) { }
 		}
 
 		private void DrawScreen()
@@ -610,6 +619,7 @@ namespace CardSoft
 			if (Busy) { return; }
 			if (LstCards.SelectedIndex>=0)
 			{
+				bool	Saved = FileSaved;		// showing the card changes nothing
 				CmdDelete.Enabled=true;
 				FraProp.Enabled=true;
 				ClsCard	cc = (ClsCard) Cards[LstCards.SelectedIndex];
@@ -631,6 +641,7 @@ namespace CardSoft
 					else if ((cc.Input&3)==2) { RdbInp2.Checked=true; }
 					else { RdbInp1Or2.Checked=true; }
 				}
+				FileSaved = Saved;
 			}
 			else { FraProp.Enabled=false; CmdDelete.Enabled=false; }
 		}
@@ -699,11 +710,11 @@ namespace CardSoft
 			{
 				Cards.RemoveAt(ind);
 				LstCards.Items.RemoveAt(ind);
+				FileSaved=false;
 			}
 			if (LstCards.Items.Count<=ind) { LstCards.SelectedIndex=LstCards.Items.Count-1; }
 			else { LstCards.SelectedIndex=ind; }
 			LstCards_SelectedIndexChanged(null, null);
-			FileSaved=false;
 		}
 
 		private void CmdAdd_Click(object sender, System.EventArgs e)
@@ -784,10 +795,12 @@ namespace CardSoft
 			if (DlgOpen.ShowDialog()==DialogResult.OK)
 			{
 				FileName = DlgOpen.FileName;
+				Stream	fs = null;
 				try
 				{
-					Stream	fs = File.Open( FileName, FileMode.Open,FileAccess.Read);
+					fs = File.Open( FileName, FileMode.Open,FileAccess.Read);
 					IFormatter formatter = new BinaryFormatter();
+					formatter.Binder = new Vers0ToVers1Bind();
 					byte	l1 = (byte) fs.ReadByte();
 					byte	l2 = (byte) fs.ReadByte();
 					byte	l3 = (byte) fs.ReadByte();
@@ -815,7 +828,7 @@ namespace CardSoft
 					}
 					fs.Close();
 				}
-				catch (Exception ex) { MessageBox.Show(this, ex.Message); }
+				catch (Exception ex) { if (fs!=null) { fs.Close(); } MessageBox.Show(this, ex.Message); Cards = new ClsCards(); FileName = "Cards.crt"; }
 				if (Cards==null) { MessageBox.Show(this, "Error in file"); Cards = new ClsCards(); FileName = "Cards.crt"; }
 				FileSaved=true;
 			}

@@ -85,6 +85,7 @@ namespace CardSoft.Tests
 				Ui.Click(main, "MnuNew_Click");
 				Assert.Equal(new[] { "Receive cards" }, Ui.Click(main, "MnuReceive_Click", Receive));
 				Ui.Click(main, "FrmMain_Activated");
+				Assert.False(main.FileSaved);
 				object[]	received = new object[list.Items.Count];
 				list.Items.CopyTo(received, 0);
 				Assert.Equal(sent, received);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -23,14 +24,15 @@ namespace CardSoft.Tests
 		}
 
 		[Theory]
-		[InlineData(6, "English", "File", 0)]
-		[InlineData(5, "Nederlands", "Bestand", 21)]
-		[InlineData(2, "English", "File", 41)]
-		[InlineData(9, "English", "File", 100)]
-		public void StartShowsTheLanguageAndTheSettingsOfTheSystem(int system, string language, string file, int readers)
+		[InlineData(6, "English", "File", 0, 19200)]
+		[InlineData(5, "Nederlands", "Bestand", 21, 38400)]
+		[InlineData(2, "English", "File", 41, 19200)]
+		[InlineData(9, "English", "File", 100, 19200)]
+		public void StartShowsTheLanguageAndTheSettingsOfTheSystem(int system, string language, string file, int readers, int baudrate)
 		{
-			using (FrmMain main = Ui.Start(system, language))
+			using (FrmMain main = Ui.Start(system, language, baudrate))
 			{
+				Assert.Equal(baudrate, main.Glb.Baudrate);
 				Assert.Equal(file, Ui.Get<MenuItem>(main, "MnuFile").Text);
 				Assert.Equal(system==6, Ui.Get<GroupBox>(main, "FraReaders").Visible);
 				Assert.Equal(system!=6, Ui.Get<GroupBox>(main, "FraSetting").Visible);
@@ -163,6 +165,26 @@ namespace CardSoft.Tests
 			using (FrmMain main = WithCards(6, 1))
 			{
 				Assert.Equal(new[] { "Open", message }, Ui.Click(main, "MnuOpen_Click", file, DialogResult.OK));
+				Assert.Empty(main.Cards);
+				Assert.EndsWith("Cards.crt", main.Text);
+			}
+		}
+
+		[Fact]
+		public void OpenOfAFileWithAnotherTypeGivesItsMessageAndAnEmptyList()
+		{
+			string	file = Path.GetTempFileName() + ".crt";
+			ClsCards	cards = new ClsCards();
+			cards.Add(new ClsCard("Ann", 5));
+			cards.Add(new StringBuilder("Bob"));
+			using (Stream fs = File.Create(file))
+			{
+				fs.Write(new byte[] { 67, 82, 84, 1, 27, 6, 1, 0x00, 0x4B }, 0, 9);
+				new BinaryFormatter().Serialize(fs, cards);
+			}
+			using (FrmMain main = WithCards(6, 1))
+			{
+				Assert.Equal(new[] { "Open", "System.Text.StringBuilder" }, Ui.Click(main, "MnuOpen_Click", file, DialogResult.OK));
 				Assert.Empty(main.Cards);
 				Assert.EndsWith("Cards.crt", main.Text);
 			}

@@ -15,12 +15,15 @@ namespace CardSoft.Tests
 	{
 		const BindingFlags All = BindingFlags.Public|BindingFlags.NonPublic|BindingFlags.Instance;
 
-		public static FrmMain Start(int system, string language)
+		public static FrmMain Start(int system, string language, int baudrate = 19200)
 		{
 			RegistryKey	Key = Registry.LocalMachine.CreateSubKey("Software").CreateSubKey("CYLADEX");
 			Key.SetValue("Language", language);
+			Key.CreateSubKey("PROSOFT").SetValue("Baudrate", baudrate);
 			Key.CreateSubKey("CARDSOFT").SetValue("System", system);
-			FrmMain	main = new FrmMain();
+			FrmMain	main = null;
+			List<string>	shown = Run(delegate { main = new FrmMain(); });
+			if (shown.Count>0) { throw new Exception(shown[0]); }
 			main.Show();
 			Click(main, "FrmMain_Activated");
 			return main;
@@ -37,6 +40,11 @@ namespace CardSoft.Tests
 		/// Returns the texts of the dialogs, in turn.
 		/// </summary>
 		public static List<string> Click(object form, string handler, params object[] answers)
+		{
+			return Run(delegate { form.GetType().GetMethod(handler, All).Invoke(form, new object[] { null, EventArgs.Empty }); }, answers);
+		}
+
+		static List<string> Run(MethodInvoker job, params object[] answers)
 		{
 			List<string>	shown = new List<string>();
 			Timer			timer = new Timer();
@@ -55,7 +63,7 @@ namespace CardSoft.Tests
 				top.BeginInvoke((MethodInvoker) delegate { posted = false; Answer(top, answer); });
 			};
 			timer.Start();
-			try { form.GetType().GetMethod(handler, All).Invoke(form, new object[] { null, EventArgs.Empty }); }
+			try { job(); }
 			finally { timer.Dispose(); }
 			return shown;
 		}
